@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class SonidoPulsar : MonoBehaviour
+{
+    public AudioClip clip;
+
+    public void Pulsamos()
+    {
+
+        AudioSource source = GetComponent<AudioSource>();
+        source.PlayOneShot(clip);
+
+    }
+
+}

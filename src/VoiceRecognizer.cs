@@ -1,0 +1,20 @@
+/*
+ * Start and Update have empty bodies, so this component does nothing.
+ */
+using UnityEngine;
+using UnityEngine.Windows.Speech;
+
+
+
+public class VoiceRecognizer : MonoBehaviour
+{
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+        
+    }
+
+}

@@ -1,0 +1,12 @@
+/*
+ * Adds nothing to its Vuforia abstract base; it is the concrete component to attach.
+ */
+using UnityEngine;
+
+namespace Vuforia
+{
+public class DeviceTrackerBehaviour : DeviceTrackerAbstractBehaviour
+{
+
+}
+}
