@@ -45,7 +45,7 @@ public class IdiomaGeneral : MonoBehaviour { //Solo sirve para Castellano e Ingl
 				Text volver = GameObject.Find ("TextVolver").GetComponent<Text> ();
 
 				sonidoLabel.text = "Sounds";
-				idiomaLabel.text = "Languaje";
+				idiomaLabel.text = "Language";
 				opcionesLabel.text = "Options";
 				volver.text = "Back";
 			}

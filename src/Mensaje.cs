@@ -85,7 +85,7 @@ public class Mensaje : MonoBehaviour
             switch (elec)
             {
                 case 0:
-                    msg.sprite = mensajesSpanish[elec];
+                    msg.sprite = mensajesEnglish[elec];
                     break;
                 case 1:
                     msg.sprite = mensajesEnglish[elec];
