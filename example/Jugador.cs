@@ -26,8 +26,9 @@ public static class Jugador
             case "click": Pulsar(resto, false); break;
             case "toggle": Pulsar(resto, true); break;
             case "type":
-                InputField campo = Buscar(partes.Length > 1 ? resto.Split(' ')[0] : "")?.GetComponent<InputField>();
-                if (campo != null) campo.text = resto.Contains(' ') ? resto.Substring(resto.IndexOf(' ') + 1) : "";
+                string[] campoTexto = resto.Split(' ', 2);
+                InputField campo = Buscar(campoTexto[0])?.GetComponent<InputField>();
+                if (campo != null) campo.text = campoTexto.Length > 1 ? campoTexto[1] : "";
                 break;
             case "slide":
                 Slider deslizador = Buscar(nombre)?.GetComponent<Slider>();
