@@ -156,7 +156,7 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            GameObject clone = ((GameObject)original).Clone(null);
+            GameObject clone = ((GameObject)original).Clone();
             clone.transform.position = position;
             clone.transform.rotation = rotation;
             Engine.Wake(clone, true);
@@ -216,19 +216,15 @@ namespace UnityEngine
 
         public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
 
-        internal GameObject Clone(Transform parent)
+        internal GameObject Clone()
         {
-            GameObject clone = new GameObject(parent == null ? name + "(Clone)" : name) { active = active };
-            clone.transform.parent = parent;
-            clone.transform.localPosition = transform.localPosition;
-            clone.transform.rotation = transform.rotation;
+            GameObject clone = new GameObject(name + "(Clone)") { active = active };
             foreach (Component c in components.Skip(1))
             {
                 Component copy = c.Copy();
                 copy.gameObject = clone;
                 clone.components.Add(copy);
             }
-            foreach (Transform child in transform.children.ToArray()) child.gameObject.Clone(clone.transform);
             return clone;
         }
     }

@@ -130,7 +130,6 @@ public class PruebasTablero
     {
         Cargar("ARMode");
         Ordenes("wait 0.1");
-        Component[] tablero = { De<MeshRenderer>("Tablero"), De<Collider>("Tablero"), De<MeshRenderer>("Planchette") };
         Func<bool> visible = () => De<MeshRenderer>("Tablero").enabled && De<Collider>("Tablero").enabled && De<MeshRenderer>("Planchette").enabled;
         Image indicador = De<Image>("Indicador");
         Assert.False(De<MeshRenderer>("Tablero").enabled || De<Collider>("Tablero").enabled);
