@@ -141,7 +141,7 @@ public static class Escenas
         canvas.AddComponent<Respuestas>();
         Objeto("Preguntas").AddComponent<InputField>();
         GameObject invocar = Boton("Invocar");
-        invocar.AddComponent<Text>();
+        Objeto("Text", invocar.transform).AddComponent<Text>();
         CambiarBotonInvocar boton = invocar.AddComponent<CambiarBotonInvocar>();
         boton.spt = Sprites("Invocar ES", "Invocar EN", "Invocar pulsado ES", "Invocar pulsado EN", "Invocar inactivo ES", "Invocar inactivo EN");
         clics[invocar] = boton.Invocacion;

@@ -58,12 +58,12 @@ public class EscuchasRaton3D : MonoBehaviour
                         }
                         if (MoverCadenaIzq.speed > 0)
                         {
-                            MoverCadenaIzq.speed -= Time.deltaTime / 5.0f;
+                            MoverCadenaIzq.speed -= speedCadena * Time.deltaTime;
                         }
                         AudioSource pararSonido = GameObject.Find("Sonidos").GetComponent<AudioSource>();
                         if (pararSonido.volume > 0)
                         {
-                            pararSonido.volume -= speedCadena * Time.deltaTime;
+                            pararSonido.volume -= speedSound * Time.deltaTime;
                         }
                         Debug.Log(duracion);
                     }

@@ -75,7 +75,7 @@ public class Idiomas : MonoBehaviour
         {
             Image botonB = GameObject.Find("Invocar").GetComponent<Image>();
             Button botonC = botonB.GetComponent<Button>();
-            Text textoB = botonC.GetComponent<Text>();
+            Text textoB = botonC.GetComponentInChildren<Text>();
 
             if (botonB != null && castellano.isOn == true)
             {
@@ -98,7 +98,7 @@ public class Idiomas : MonoBehaviour
         {
             Image botonA = GameObject.Find("Invocar").GetComponent<Image>();
             Button botonC = botonA.GetComponent<Button>();
-            Text textoA = botonC.GetComponent<Text>();
+            Text textoA = botonC.GetComponentInChildren<Text>();
 
             if (botonA != null && castellano.isOn == true)
             {
@@ -167,7 +167,7 @@ public class Idiomas : MonoBehaviour
         {
             Image botonB = GameObject.Find("Invocar").GetComponent<Image>();
             Button botonC = botonB.GetComponent<Button>();
-            Text textoB = botonC.GetComponent<Text>();
+            Text textoB = botonC.GetComponentInChildren<Text>();
 
             if (botonB != null && ingles.isOn == true)
             {
@@ -189,7 +189,7 @@ public class Idiomas : MonoBehaviour
         {
             Image botonA = GameObject.Find("Invocar").GetComponent<Image>();
             Button botonC = botonA.GetComponent<Button>();
-            Text textoA = botonC.GetComponent<Text>();
+            Text textoA = botonC.GetComponentInChildren<Text>();
 
             if (botonA != null && ingles.isOn == true)
             {

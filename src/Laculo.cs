@@ -120,13 +120,16 @@ public class Laculo : MonoBehaviour
 
         while (!animarPinchos)
         {
-            am = FindObjectOfType<AudioMenu>();
-            am.audio_state = 1;
-            if (!am.sonando && tempoSincro == 0)
+            if (!VariablesGlobales.quitarSonido)
             {
-                am.sonando = true;
-                am.bajar = true;
-                am.Sonar();
+                am = FindObjectOfType<AudioMenu>();
+                am.audio_state = 1;
+                if (!am.sonando && tempoSincro == 0)
+                {
+                    am.sonando = true;
+                    am.bajar = true;
+                    am.Sonar();
+                }
             }
             if (tempoSincro > 0 && tempoGeneral == 0)
             {

@@ -397,13 +397,13 @@ public class MovimientoBotones : MonoBehaviour
 
             }
 
-            if (currentXAR < poseIntermedioXAR && bloqueo_AR_X == true)
+            if (currentXAR < poseCambioXAR && bloqueo_AR_X == true)
             {
                 currentXAR += speed * Time.deltaTime;
-                posicionPlay.anchoredPosition = new Vector2(currentXAR, posicionOptions.anchoredPosition.y);
+                posicionOptions.anchoredPosition = new Vector2(currentXAR, posicionOptions.anchoredPosition.y);
 
             }
-            else if (currentXAR >= poseIntermedioXAR && bloqueo_AR_X == true)
+            else if (currentXAR >= poseCambioXAR && bloqueo_AR_X == true)
             {
                 bloqueo_AR_X = false;
                 movimientoHecho = true;

@@ -7,7 +7,7 @@
  * Otherwise it steers MoverPlanchette to the YES, NO or SI object, or character by character to
  * objects named after each character, and adds text to FragmentResponse as the planchette anchors.
  * The planchette's temp value drives progress: at zero or below the next character is taken, and
- * at 3.2 or more a finished Yes or spelled answer resets everything.
+ * at 3.2 or more a finished answer resets everything.
  */
 using UnityEngine;
 using System.Text.RegularExpressions;
@@ -241,7 +241,7 @@ public class Respuestas : MonoBehaviour
                         // comparison, so query.pregunta must include it to match.
                         limpiarTexto = "¿" + limpiarTexto;
                         noSigas = true;
-                        break;
+                        if (limpiarTexto.Equals(query.pregunta)) break;
                     }
                     else if (VariablesGlobales.idioma == "Inglés")
                     {
@@ -249,7 +249,7 @@ public class Respuestas : MonoBehaviour
                         characterConverted = ConvertToIndexedChar();
                         limpiarTexto = limpiarTexto.TrimEnd(characterConverted);
                         noSigas = true;
-                        break;
+                        if (limpiarTexto.Equals(query.pregunta)) break;
                     }
 
 
@@ -335,11 +335,13 @@ public class Respuestas : MonoBehaviour
             }
             else
             {
-                // Mismatch path: clears the load and parse flags so the next Response rereads both
-                // files and parses the question again.
+                // Mismatch path: clears the load and parse flags and the chosen answer, so the next
+                // Response rereads both files, parses the question again and chooses anew.
                 badQuery = true;
                 lanzarRespuesta = false;
                 noSigas = false;
+                elegida = false;
+                respuestaFinal = null;
                 preguntas = null;
                 respuestas = null;
                 listaRespuestas = new List<string>();
@@ -399,6 +401,10 @@ public class Respuestas : MonoBehaviour
                         letraSiguiente = true;
                         noWrite = false;
                     }
+                    if (buscador.temp >= 3.2f)
+                    {
+                        TerminarRespuesta();
+                    }
                 }
                 else if (respuestaFinal == "Yes")
                 {
@@ -430,6 +436,7 @@ public class Respuestas : MonoBehaviour
                         lanzarRespuesta = false;
                         noSigas = false;
                         elegida = false;
+                        respuestaFinal = null;
                         listaRespuestas = new List<string>();
 
                         query.hacerPregunta = false;
@@ -473,6 +480,10 @@ public class Respuestas : MonoBehaviour
                         i++;
                         letraSiguiente = true;
                         noWrite = false;
+                    }
+                    if (buscador.temp >= 3.2f)
+                    {
+                        TerminarRespuesta();
                     }
                 }
                 else
@@ -565,6 +576,7 @@ public class Respuestas : MonoBehaviour
                         badQuery = false;
                         noSigas = false;
                         elegida = false;
+                        respuestaFinal = null;
 
                         letra = ' ';
                         lastLetter = ' ';
@@ -613,4 +625,31 @@ public class Respuestas : MonoBehaviour
 
     }
 
+    /// <summary>
+    /// The reset that ends a No or Si answer once the planchette is lifted, as the Yes branch does.
+    /// </summary>
+    void TerminarRespuesta()
+    {
+        lanzarRespuesta = false;
+        noSigas = false;
+        elegida = false;
+        respuestaFinal = null;
+        listaRespuestas = new List<string>();
+
+        query.hacerPregunta = false;
+        preguntas = null;
+        respuestas = null;
+        badQuery = false;
+
+        letra = ' ';
+        lastLetter = ' ';
+        i = 0;
+        GameObject.Find("FragmentResponse").GetComponent<Text>().text = string.Empty;
+
+        AudioSource back = GameObject.Find("Background").GetComponent<AudioSource>();
+        if (!back.isPlaying)
+        {
+            FindObjectOfType<Sounds>().Playing();
+        }
+    }
 }

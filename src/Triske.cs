@@ -89,6 +89,7 @@ public class Triske : MonoBehaviour {
 	//Esta función se utiliza para retroceder, paso a paso, los pinchos completados.
 	public void RetrocesoTriskel(){
 		animarTriskel = false;
+		StopAllCoroutines ();
 		StartCoroutine (Triskel ());
 	}
 
@@ -96,6 +97,7 @@ public class Triske : MonoBehaviour {
 		Laculo scriptRef = FindObjectOfType<Laculo> ();
 		if (scriptRef.animarPinchos == true) {
 			animarTriskel = true;
+			StopAllCoroutines ();
 			StartCoroutine (Triskel ());
 		}
 	}

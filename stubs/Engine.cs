@@ -128,6 +128,8 @@ namespace UnityEngine
             Step(r);
         }
 
+        internal static void StopCoroutines(MonoBehaviour owner) => routines.RemoveAll(r => r.owner == owner);
+
         static void Step(Routine r)
         {
             bool more = false;
@@ -239,6 +241,7 @@ namespace UnityEngine
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive) => gameObject.GetComponentsInChildren<T>(includeInactive);
+        public T GetComponentInChildren<T>() => GetComponentsInChildren<T>(false).FirstOrDefault();
 
         internal Component Copy()
         {
@@ -256,6 +259,7 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+        public void StopAllCoroutines() => Engine.StopCoroutines(this);
     }
 
     public class Transform : Component

@@ -69,7 +69,10 @@ public class PruebasMenu
     public void PlayCambiaLosBotonesYMainMenuLosDevuelve()
     {
         AbrirMenu();
-        Ordenes("click Play", "wait 2");
+        Ordenes("click Play", "wait 1.5");
+        Assert.InRange(De<RectTransform>("Options").anchoredPosition.x, -101f, 15f);
+        Assert.Equal(13f, De<RectTransform>("Play").anchoredPosition.y);
+        Ordenes("wait 0.5");
         Assert.All(partida, n => Assert.True(De<Image>(n).enabled && De<Button>(n).interactable));
         Assert.All(menu, n => Assert.False(De<Image>(n).enabled || De<Button>(n).interactable));
         Ordenes("click MainMenu", "wait 3");
@@ -131,6 +134,7 @@ public class PruebasMenu
         AudioSource[] efectos = Object.FindObjectsOfType<AudioSource>().Where(a => a != musica).ToArray();
         Ordenes("toggle Sonido", "wait 2");
         Assert.All(efectos, a => Assert.Equal(0f, a.volume));
+        Assert.False(Hasta(() => De<AudioSource>("AudioMenu").isPlaying, 6));
         Ordenes("toggle Sonido", "wait 2");
         Assert.All(efectos, a => Assert.True(a.volume > 0.5f));
 

@@ -24,7 +24,7 @@ public class PruebasTablero
             if (etiqueta.text == escrito || etiqueta.text == "") return etiqueta.text == "" && escrito != "";
             string nuevo = etiqueta.text.Substring(escrito.Length);
             Assert.StartsWith(escrito, etiqueta.text);
-            Assert.True(nuevo.Length == 1 || nuevo == "Yes");
+            Assert.True(nuevo.Length == 1 || new[] { "Yes", "No", "Si" }.Contains(nuevo));
             if (nuevo != " ")
                 Assert.Equal(GameObject.Find(nuevo.ToUpper()).transform.position, planchette.position);
             escrito = etiqueta.text;
@@ -36,22 +36,26 @@ public class PruebasTablero
         return escrito;
     }
 
+    static string[] Leer(string fichero) => File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Resources", fichero + ".txt"));
+
     [Theory]
-    [InlineData("Inglés", "Is anyone here?", "TextosIngles/Answer")]
-    [InlineData("Castellano", "¿Hay alguien aquí?", "TextosCastellano/Respuestas")]
-    public void ElTableroDeletreaLaRespuestaALaPreguntaDelFichero(string idioma, string pregunta, string fichero)
+    [InlineData("Inglés", "TextosIngles/Questions", "TextosIngles/Answer", "")]
+    [InlineData("Castellano", "TextosCastellano/Preguntas", "TextosCastellano/Respuestas", "¿")]
+    public void ElTableroDeletreaLaRespuestaACadaPreguntaDelFichero(string idioma, string preguntas, string respuestas, string apertura)
     {
         Cargar("3DSimpleMode", idioma);
         Ordenes("wait 0.1");
         Assert.False(De<Button>("Invocar").interactable);
 
-        string[] respuestas = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Resources", fichero + ".txt"))
-            .Select(l => l.Substring(2))
-            .Select(r => r == "Yes" ? r : r.Substring(0, 1).ToUpper() + r.Substring(1).ToLower()).ToArray();
-        HashSet<string> oidas = new HashSet<string>();
-        for (int i = 0; i < 20 && oidas.Count < respuestas.Length; i++)
-            oidas.Add(Preguntar(pregunta));
-        Assert.Equal(respuestas.OrderBy(r => r), oidas.OrderBy(r => r));
+        Func<string, string[]> respuestasA = pregunta => Leer(respuestas).Where(r => r[0] == pregunta[0])
+            .Select(r => r.Substring(2, 1).ToUpper() + r.Substring(3).ToLower()).ToArray();
+        foreach (string pregunta in Leer(preguntas))
+        {
+            HashSet<string> oidas = new HashSet<string>();
+            for (int i = 0; i < 20 && oidas.Count < 3; i++)
+                oidas.Add(Preguntar(apertura + pregunta.Substring(2)));
+            Assert.Equal(respuestasA(pregunta).OrderBy(r => r), oidas.OrderBy(r => r));
+        }
 
         Ordenes("type Preguntas Who are you?", "wait 0.05", "click Invocar", "wait 0.1");
         Assert.True(De<Respuestas>("Canvas").badQuery);
@@ -59,6 +63,8 @@ public class PruebasTablero
         Assert.True(De<AudioSource>("Background").isPlaying);
         Ordenes("wait 1");
         Assert.True(De<AudioSource>("Background").isPlaying);
+        string primera = Leer(preguntas)[0];
+        Assert.Contains(Preguntar(apertura + primera.Substring(2)), respuestasA(primera));
     }
 
     [Fact]
@@ -84,12 +90,17 @@ public class PruebasTablero
     public void ElMenuRapidoApareceSeVaYVuelveAlMenu()
     {
         Cargar("3DSimpleMode");
+        VariablesGlobales.escena = "3DSimpleMode";
         Ordenes("click MenuRapido", "wait 2");
         Assert.Equal(0f, De<Transform>("BackMenu").localPosition.x);
         Assert.Equal(0f, De<Transform>("Opciones").localPosition.x);
         Assert.False(De<Button>("MenuRapido").interactable);
         Ordenes("click Opciones", "wait 0.1");
         Assert.Equal("Language", De<Text>("Idioma Label").text);
+        Ordenes("toggle IdiomaCastellano");
+        Assert.Equal("Invocar vacio ES", De<Image>("Invocar").sprite.name);
+        Ordenes("toggle IdiomaIngles");
+        Assert.Equal("Invocar vacio EN", De<Image>("Invocar").sprite.name);
         Ordenes("wait 3");
         Assert.Equal(0f, De<Transform>("BackMenu").localPosition.x);
         Assert.True(Hasta(() => De<Transform>("BackMenu").localPosition.x == -145f, 4));
