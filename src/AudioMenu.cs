@@ -33,7 +33,6 @@ public class AudioMenu : MonoBehaviour {
 	/// to -1, so a second call does nothing until the state is set again.
 	/// </summary>
 	public void Sonar () {
-		#pragma warning disable 162
 		switch (audio_state) {
 		case 0:case 1:
 			if (sonando) {

@@ -97,15 +97,10 @@ public class IntroScript : MonoBehaviour {
 	private bool puntoFinal;
 
 	void Awake () {
-		#pragma warning disable 0219
-		string idioma;
-
 		// The language is always set to English here and published through
 		// VariablesGlobales.idioma. CambioBotones reads that value every frame to choose its
 		// button sprites.
-		idioma = "Inglés";
-
-		VariablesGlobales.idioma = idioma;
+		VariablesGlobales.idioma = "Inglés";
 
 		if (VariablesGlobales.idioma == "Castellano") {
 			_object [9].sprite = skip [1];
