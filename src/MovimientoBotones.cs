@@ -28,26 +28,26 @@ public class MovimientoBotones : MonoBehaviour
     // POSICIONES EN EL EJE X DONDE SE TIENEN QUE PARAR LOS BOTONES 
     const float posXMedio = 16;
     const float posYJugar = 13;
-    const float posYOpciones = 0 - 51;
-    const float posYHistory = 0 - 117;
+    const float posYOpciones = -51;
+    const float posYHistory = -117;
 
-    const float posXInicio = 0 - 1080;
+    const float posXInicio = -1080;
 
-    UnityEngine.UI.Image play;
-    UnityEngine.UI.Image options;
-    UnityEngine.UI.Image history;
-    UnityEngine.UI.Image table;
-    UnityEngine.UI.Image ar;
-    UnityEngine.UI.Image main;
+    Image play;
+    Image options;
+    Image history;
+    Image table;
+    Image ar;
+    Image main;
 
     //BOTONES
-    UnityEngine.UI.Button bTable;
-    UnityEngine.UI.Button bAR;
-    UnityEngine.UI.Button bMain;
+    Button bTable;
+    Button bAR;
+    Button bMain;
 
-    UnityEngine.UI.Button bPlay;
-    UnityEngine.UI.Button bOptions;
-    UnityEngine.UI.Button bHistory;
+    Button bPlay;
+    Button bOptions;
+    Button bHistory;
 
     RectTransform posicionPlay;
     RectTransform posicionOptions;
@@ -69,11 +69,11 @@ public class MovimientoBotones : MonoBehaviour
     const float poseIntermedioX3D = -102f;
     const float poseCambioXAR = 16f;
     const float poseIntermedioXAR = -102f;
-    const float poseCambioYHistory = 0 - 230;
+    const float poseCambioYHistory = -230;
 
-    private float currentX3D = 16;
-    private float currentXAR = 16;
-    private float currentYHistory = 0 - 121;
+    private float currentX3D = poseCambioX3D;
+    private float currentXAR = poseCambioXAR;
+    private float currentYHistory = -121;
     const float speed = 100f;
 
     //SPRITES PARA LOS BOTONES CAMBIAR          
@@ -329,7 +329,7 @@ public class MovimientoBotones : MonoBehaviour
         bloqueo_AR_X = false;
         bloqueo_Y_History = false;
 
-        currentYHistory = 0 - 121;
+        currentYHistory = -121;
 
         StartCoroutine(Move());
 
