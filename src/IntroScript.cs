@@ -63,7 +63,7 @@ public class IntroScript : MonoBehaviour {
 	/// Index 0 is the background, indices 2 to 8 are faded in order, and index 9 is the skip
 	/// button, so the array needs at least ten entries.
 	/// </summary>
-	public UnityEngine.UI.Image[] _object;
+	public Image[] _object;
 
 	/// <summary>
 	/// skip[0] is shown for "Inglés" and skip[1] for "Castellano".
@@ -116,15 +116,15 @@ public class IntroScript : MonoBehaviour {
 
 		// Image 0 and images 2 to 8 get alpha 0. Image 1 is written back with its own colour, so
 		// it keeps whatever alpha it had.
-		_object [0].GetComponent <UnityEngine.UI.Image> ().color = new Color (_object[0].GetComponent <UnityEngine.UI.Image> ().color.r,_object[0].GetComponent <UnityEngine.UI.Image>().color.g,_object[0].GetComponent <UnityEngine.UI.Image>().color.b,alphaFondo);
-		_object [1].GetComponent <UnityEngine.UI.Image> ().color = new Color (_object[1].GetComponent <UnityEngine.UI.Image> ().color.r,_object[1].GetComponent <UnityEngine.UI.Image>().color.g,_object[1].GetComponent <UnityEngine.UI.Image>().color.b,_object[1].GetComponent <UnityEngine.UI.Image>().color.a);
-		_object [2].GetComponent <UnityEngine.UI.Image> ().color = new Color (_object[2].GetComponent <UnityEngine.UI.Image> ().color.r,_object[2].GetComponent <UnityEngine.UI.Image>().color.g,_object[2].GetComponent <UnityEngine.UI.Image>().color.b,alphaA);
-		_object [3].GetComponent <UnityEngine.UI.Image> ().color = new Color (_object[3].GetComponent <UnityEngine.UI.Image> ().color.r,_object[3].GetComponent <UnityEngine.UI.Image>().color.g,_object[3].GetComponent <UnityEngine.UI.Image>().color.b,alphaStory);
-		_object [4].GetComponent <UnityEngine.UI.Image> ().color = new Color (_object[4].GetComponent <UnityEngine.UI.Image> ().color.r,_object[4].GetComponent <UnityEngine.UI.Image>().color.g,_object[4].GetComponent <UnityEngine.UI.Image>().color.b,alphaOf);
-		_object [5].GetComponent <UnityEngine.UI.Image> ().color = new Color (_object[5].GetComponent <UnityEngine.UI.Image> ().color.r,_object[5].GetComponent <UnityEngine.UI.Image>().color.g,_object[5].GetComponent <UnityEngine.UI.Image>().color.b,alphaWonder);
-		_object [6].GetComponent <UnityEngine.UI.Image> ().color = new Color (_object[6].GetComponent <UnityEngine.UI.Image> ().color.r,_object[6].GetComponent <UnityEngine.UI.Image>().color.g,_object[6].GetComponent <UnityEngine.UI.Image>().color.b,alphaAnd);
-		_object [7].GetComponent <UnityEngine.UI.Image> ().color = new Color (_object[7].GetComponent <UnityEngine.UI.Image> ().color.r,_object[7].GetComponent <UnityEngine.UI.Image>().color.g,_object[7].GetComponent <UnityEngine.UI.Image>().color.b,alphaSadism);
-		_object [8].GetComponent <UnityEngine.UI.Image> ().color = new Color (_object[8].GetComponent <UnityEngine.UI.Image> ().color.r,_object[8].GetComponent <UnityEngine.UI.Image>().color.g,_object[8].GetComponent <UnityEngine.UI.Image>().color.b,alphaPresent);
+		_object[0].color = new Color (_object[0].color.r,_object[0].color.g,_object[0].color.b,alphaFondo);
+		_object[1].color = new Color (_object[1].color.r,_object[1].color.g,_object[1].color.b,_object[1].color.a);
+		_object[2].color = new Color (_object[2].color.r,_object[2].color.g,_object[2].color.b,alphaA);
+		_object[3].color = new Color (_object[3].color.r,_object[3].color.g,_object[3].color.b,alphaStory);
+		_object[4].color = new Color (_object[4].color.r,_object[4].color.g,_object[4].color.b,alphaOf);
+		_object[5].color = new Color (_object[5].color.r,_object[5].color.g,_object[5].color.b,alphaWonder);
+		_object[6].color = new Color (_object[6].color.r,_object[6].color.g,_object[6].color.b,alphaAnd);
+		_object[7].color = new Color (_object[7].color.r,_object[7].color.g,_object[7].color.b,alphaSadism);
+		_object[8].color = new Color (_object[8].color.r,_object[8].color.g,_object[8].color.b,alphaPresent);
 
 		StartCoroutine (Intro ());
 
@@ -154,7 +154,7 @@ public class IntroScript : MonoBehaviour {
 			// about 3.3 s, then sets a, which unlocks image 7.
 			if (alphaFondo < 1 && a == false && b == true && c == true && d == true && e == true && f == true && g == false && h == false) {
 				alphaFondo += speedFondo * Time.deltaTime/2;
-				_object[0].GetComponent <UnityEngine.UI.Image>().color = new Color (_object[0].GetComponent <UnityEngine.UI.Image>().color.r,_object[0].GetComponent <UnityEngine.UI.Image>().color.g,_object[0].GetComponent <UnityEngine.UI.Image>().color.b,alphaFondo);
+				_object[0].color = new Color (_object[0].color.r,_object[0].color.g,_object[0].color.b,alphaFondo);
 			} else if (alphaFondo >= 1 && a == false && b == true && c == true && d == true && e == true && f == true && g == false && h == false) {
 				a = true;
 			}
@@ -163,7 +163,7 @@ public class IntroScript : MonoBehaviour {
 			// 0.2 per second, so it takes 5 s.
 			if (alphaA < 1 && a == false && b == false && c == false && d == false && e == false && f == false && g == false && h == false) {
 				alphaA += speedA * Time.deltaTime;
-				_object [2].GetComponent <UnityEngine.UI.Image> ().color = new Color (_object [2].GetComponent <UnityEngine.UI.Image> ().color.r, _object [2].GetComponent <UnityEngine.UI.Image> ().color.g, _object [2].GetComponent <UnityEngine.UI.Image> ().color.b, alphaA);
+				_object[2].color = new Color (_object[2].color.r, _object[2].color.g, _object[2].color.b, alphaA);
 				// This needs an AudioSource on this object. The clip is started only while the
 				// source is idle, so it is not layered every frame.
 				AudioSource aSource = GetComponent<AudioSource> ();
@@ -177,7 +177,7 @@ public class IntroScript : MonoBehaviour {
 			// This stage runs only after b. Image 3 fades in over 4 s.
 			if (alphaStory < 1 && a == false && b == true && c == false && d == false && e == false && f == false && g == false && h == false) {
 				alphaStory += speedStory * Time.deltaTime/2;
-				_object[3].GetComponent <UnityEngine.UI.Image>().color = new Color (_object[3].GetComponent <UnityEngine.UI.Image>().color.r,_object[3].GetComponent <UnityEngine.UI.Image>().color.g,_object[3].GetComponent <UnityEngine.UI.Image>().color.b,alphaStory);
+				_object[3].color = new Color (_object[3].color.r,_object[3].color.g,_object[3].color.b,alphaStory);
 			} else if (alphaStory >= 1 && a == false && b == true && c == false && d == false && e == false && f == false && g == false && h == false) {
 				c = true;
 			}
@@ -185,7 +185,7 @@ public class IntroScript : MonoBehaviour {
 			// Image 4 fades in at 0.5 per second with no halving, so it takes 2 s.
 			if (alphaOf < 1 && a == false && b == true && c == true && d == false && e == false && f == false && g == false && h == false) {
 				alphaOf += speedOf * Time.deltaTime;
-				_object[4].GetComponent <UnityEngine.UI.Image>().color = new Color (_object[4].GetComponent <UnityEngine.UI.Image>().color.r,_object[4].GetComponent <UnityEngine.UI.Image>().color.g,_object[4].GetComponent <UnityEngine.UI.Image>().color.b,alphaOf);
+				_object[4].color = new Color (_object[4].color.r,_object[4].color.g,_object[4].color.b,alphaOf);
 			} else if (alphaOf >= 1 && a == false && b == true && c == true && d == false && e == false && f == false && g == false && h == false) {
 				d = true;
 			}
@@ -193,7 +193,7 @@ public class IntroScript : MonoBehaviour {
 			// Image 5 fades in at 2 / 2 = 1 per second, so it takes 1 s.
 			if (alphaWonder < 1 && a == false && b == true && c == true && d == true && e == false && f == false && g == false && h == false) {
 				alphaWonder += speedWonder * Time.deltaTime/2;
-				_object[5].GetComponent <UnityEngine.UI.Image>().color = new Color (_object[5].GetComponent <UnityEngine.UI.Image>().color.r,_object[5].GetComponent <UnityEngine.UI.Image>().color.g,_object[5].GetComponent <UnityEngine.UI.Image>().color.b,alphaWonder);
+				_object[5].color = new Color (_object[5].color.r,_object[5].color.g,_object[5].color.b,alphaWonder);
 			} else if (alphaWonder >= 1 && a == false && b == true && c == true && d == true && e == false && f == false && g == false && h == false) {
 				e = true;
 			}
@@ -201,7 +201,7 @@ public class IntroScript : MonoBehaviour {
 			// Image 6 fades in at 0.12 per second, so it takes about 8.3 s.
 			if (alphaAnd < 1 && a == false && b == true && c == true && d == true && e == true && f == false && g == false && h == false) {
 				alphaAnd += speedAnd * Time.deltaTime/2;
-				_object[6].GetComponent <UnityEngine.UI.Image>().color = new Color (_object[6].GetComponent <UnityEngine.UI.Image>().color.r,_object[6].GetComponent <UnityEngine.UI.Image>().color.g,_object[6].GetComponent <UnityEngine.UI.Image>().color.b,alphaAnd);
+				_object[6].color = new Color (_object[6].color.r,_object[6].color.g,_object[6].color.b,alphaAnd);
 			} else if (alphaAnd >= 1 && a == false && b == true && c == true && d == true && e == true && f == false && g == false && h == false) {
 				f = true;
 			}
@@ -210,7 +210,7 @@ public class IntroScript : MonoBehaviour {
 			// second, so it takes 10 s.
 			if (alphaSadism < 1 && a == true && b == true && c == true && d == true && e == true && f == true && g == false && h == false) {
 				alphaSadism += speedSadism * Time.deltaTime/2;
-				_object[7].GetComponent <UnityEngine.UI.Image>().color = new Color (_object[7].GetComponent <UnityEngine.UI.Image>().color.r,_object[7].GetComponent <UnityEngine.UI.Image>().color.g,_object[7].GetComponent <UnityEngine.UI.Image>().color.b,alphaSadism);
+				_object[7].color = new Color (_object[7].color.r,_object[7].color.g,_object[7].color.b,alphaSadism);
 			} else if (alphaSadism >= 1 && a == true && b == true && c == true && d == true && e == true && f == true && g == false && h == false) {
 				g = true;
 			}
@@ -219,7 +219,7 @@ public class IntroScript : MonoBehaviour {
 			// s.
 			if (alphaPresent < 1 && a == true && b == true && c == true && d == true && e == true && f == true && g == true && h == false) {
 				alphaPresent += speedPresent * Time.deltaTime/2;
-				_object[8].GetComponent <UnityEngine.UI.Image> ().color = new Color (_object[8].GetComponent <UnityEngine.UI.Image> ().color.r, _object[8].GetComponent <UnityEngine.UI.Image> ().color.g, _object[8].GetComponent <UnityEngine.UI.Image> ().color.b, alphaPresent);
+				_object[8].color = new Color (_object[8].color.r, _object[8].color.g, _object[8].color.b, alphaPresent);
 			} else if (alphaPresent >= 1 && a == true && b == true && c == true && d == true && e == true && f == true && g == true && h == false) {
 				h = true;
 			}
@@ -252,14 +252,14 @@ public class IntroScript : MonoBehaviour {
 		alphaWonder = 1;
 		alphaPresent = 1;
 
-		_object[0].GetComponent <UnityEngine.UI.Image>().color = new Color (_object[0].GetComponent <UnityEngine.UI.Image>().color.r,_object[0].GetComponent <UnityEngine.UI.Image>().color.g,_object[0].GetComponent <UnityEngine.UI.Image>().color.b,alphaFondo);
-		_object [2].GetComponent <UnityEngine.UI.Image> ().color = new Color (_object [2].GetComponent <UnityEngine.UI.Image> ().color.r, _object [2].GetComponent <UnityEngine.UI.Image> ().color.g, _object [2].GetComponent <UnityEngine.UI.Image> ().color.b, alphaA);
-		_object[3].GetComponent <UnityEngine.UI.Image>().color = new Color (_object[3].GetComponent <UnityEngine.UI.Image>().color.r,_object[3].GetComponent <UnityEngine.UI.Image>().color.g,_object[3].GetComponent <UnityEngine.UI.Image>().color.b,alphaStory);
-		_object[4].GetComponent <UnityEngine.UI.Image>().color = new Color (_object[4].GetComponent <UnityEngine.UI.Image>().color.r,_object[4].GetComponent <UnityEngine.UI.Image>().color.g,_object[4].GetComponent <UnityEngine.UI.Image>().color.b,alphaOf);
-		_object[5].GetComponent <UnityEngine.UI.Image>().color = new Color (_object[5].GetComponent <UnityEngine.UI.Image>().color.r,_object[5].GetComponent <UnityEngine.UI.Image>().color.g,_object[5].GetComponent <UnityEngine.UI.Image>().color.b,alphaWonder);
-		_object[6].GetComponent <UnityEngine.UI.Image>().color = new Color (_object[6].GetComponent <UnityEngine.UI.Image>().color.r,_object[6].GetComponent <UnityEngine.UI.Image>().color.g,_object[6].GetComponent <UnityEngine.UI.Image>().color.b,alphaAnd);
-		_object[7].GetComponent <UnityEngine.UI.Image>().color = new Color (_object[7].GetComponent <UnityEngine.UI.Image>().color.r,_object[7].GetComponent <UnityEngine.UI.Image>().color.g,_object[7].GetComponent <UnityEngine.UI.Image>().color.b,alphaSadism);
-		_object[8].GetComponent <UnityEngine.UI.Image> ().color = new Color (_object [8].GetComponent <UnityEngine.UI.Image> ().color.r, _object [8].GetComponent <UnityEngine.UI.Image> ().color.g, _object [8].GetComponent <UnityEngine.UI.Image> ().color.b, alphaPresent);
+		_object[0].color = new Color (_object[0].color.r,_object[0].color.g,_object[0].color.b,alphaFondo);
+		_object[2].color = new Color (_object[2].color.r, _object[2].color.g, _object[2].color.b, alphaA);
+		_object[3].color = new Color (_object[3].color.r,_object[3].color.g,_object[3].color.b,alphaStory);
+		_object[4].color = new Color (_object[4].color.r,_object[4].color.g,_object[4].color.b,alphaOf);
+		_object[5].color = new Color (_object[5].color.r,_object[5].color.g,_object[5].color.b,alphaWonder);
+		_object[6].color = new Color (_object[6].color.r,_object[6].color.g,_object[6].color.b,alphaAnd);
+		_object[7].color = new Color (_object[7].color.r,_object[7].color.g,_object[7].color.b,alphaSadism);
+		_object[8].color = new Color (_object[8].color.r, _object[8].color.g, _object[8].color.b, alphaPresent);
 
 		// The button position is left as it is, so a skip during the slide leaves the button
 		// wherever it was.
