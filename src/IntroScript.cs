@@ -19,10 +19,11 @@ public class IntroScript : MonoBehaviour {
 	private bool saltar;
 
 	/// <summary>
-	/// Stage flags are set once each, in the order b, c, d, e, f, a, g, h. Every stage tests the
-	/// full pattern of all eight flags, so at most one stage is active at a time.
+	/// Stage flags are set once each, in the order aHecho, storyHecho, ofHecho, wonderHecho,
+	/// andHecho, fondoHecho, g, presentHecho. Every stage tests the full pattern of all eight flags,
+	/// so at most one stage is active at a time.
 	/// </summary>
-	private bool a, b, c, d, e, f, h;
+	private bool fondoHecho, aHecho, storyHecho, ofHecho, wonderHecho, andHecho, presentHecho;
 
 	/// <summary>
 	/// g is set when image 7 finishes. alphaCargada is set when the sequence completes or is
@@ -136,32 +137,32 @@ public class IntroScript : MonoBehaviour {
 	/// </summary>
 	IEnumerator Intro(){
 		while (!alphaCargada) {
-			// The button moves only after flag b is set, that is, once image 2 is fully visible.
-			if (currentPos > posicionSaltoMedio && b == true && !puntoMedio) {
+			// The button moves only after aHecho is set, that is, once image 2 is fully visible.
+			if (currentPos > posicionSaltoMedio && aHecho == true && !puntoMedio) {
 				currentPos -= speedSalto * Time.deltaTime;
 				saltarIntro.anchoredPosition = new Vector2 (currentPos, saltarIntro.anchoredPosition.y);
-			} else if (currentPos < posicionSaltoFin && b == true && !puntoFinal) {
+			} else if (currentPos < posicionSaltoFin && aHecho == true && !puntoFinal) {
 				puntoMedio = true;
 				currentPos += speedSalto * Time.deltaTime;
 				saltarIntro.anchoredPosition = new Vector2 (currentPos, saltarIntro.anchoredPosition.y);
-			} else if (currentPos >= posicionSaltoFin && b == true && !puntoFinal) {
+			} else if (currentPos >= posicionSaltoFin && aHecho == true && !puntoFinal) {
 				puntoFinal = true;
 				currentPos = posicionSaltoFin;
 				saltarIntro.anchoredPosition = new Vector2 (currentPos, saltarIntro.anchoredPosition.y);
 			}
 
-			// The background stage comes sixth, after image 6 sets f. At 0.3 per second it takes
-			// about 3.3 s, then sets a, which unlocks image 7.
-			if (alphaFondo < 1 && a == false && b == true && c == true && d == true && e == true && f == true && g == false && h == false) {
+			// The background stage comes sixth, after image 6 sets andHecho. At 0.3 per second it
+			// takes about 3.3 s, then sets fondoHecho, which unlocks image 7.
+			if (alphaFondo < 1 && fondoHecho == false && aHecho == true && storyHecho == true && ofHecho == true && wonderHecho == true && andHecho == true && g == false && presentHecho == false) {
 				alphaFondo += speedFondo * Time.deltaTime/2;
 				_object[0].color = new Color (_object[0].color.r,_object[0].color.g,_object[0].color.b,alphaFondo);
-			} else if (alphaFondo >= 1 && a == false && b == true && c == true && d == true && e == true && f == true && g == false && h == false) {
-				a = true;
+			} else if (alphaFondo >= 1 && fondoHecho == false && aHecho == true && storyHecho == true && ofHecho == true && wonderHecho == true && andHecho == true && g == false && presentHecho == false) {
+				fondoHecho = true;
 			}
 
 			// This is the first stage and runs only while every flag is false. Image 2 fades in at
 			// 0.2 per second, so it takes 5 s.
-			if (alphaA < 1 && a == false && b == false && c == false && d == false && e == false && f == false && g == false && h == false) {
+			if (alphaA < 1 && fondoHecho == false && aHecho == false && storyHecho == false && ofHecho == false && wonderHecho == false && andHecho == false && g == false && presentHecho == false) {
 				alphaA += speedA * Time.deltaTime;
 				_object[2].color = new Color (_object[2].color.r, _object[2].color.g, _object[2].color.b, alphaA);
 				// This needs an AudioSource on this object. The clip is started only while the
@@ -170,64 +171,64 @@ public class IntroScript : MonoBehaviour {
 				if (!aSource.isPlaying) {
 					aSource.PlayOneShot (clip);
 				}
-			} else if (alphaA >= 1 && a == false && b == false && c == false && d == false && e == false && f == false && g == false && h == false) {
-				b = true;
+			} else if (alphaA >= 1 && fondoHecho == false && aHecho == false && storyHecho == false && ofHecho == false && wonderHecho == false && andHecho == false && g == false && presentHecho == false) {
+				aHecho = true;
 			}
 
-			// This stage runs only after b. Image 3 fades in over 4 s.
-			if (alphaStory < 1 && a == false && b == true && c == false && d == false && e == false && f == false && g == false && h == false) {
+			// This stage runs only after aHecho. Image 3 fades in over 4 s.
+			if (alphaStory < 1 && fondoHecho == false && aHecho == true && storyHecho == false && ofHecho == false && wonderHecho == false && andHecho == false && g == false && presentHecho == false) {
 				alphaStory += speedStory * Time.deltaTime/2;
 				_object[3].color = new Color (_object[3].color.r,_object[3].color.g,_object[3].color.b,alphaStory);
-			} else if (alphaStory >= 1 && a == false && b == true && c == false && d == false && e == false && f == false && g == false && h == false) {
-				c = true;
+			} else if (alphaStory >= 1 && fondoHecho == false && aHecho == true && storyHecho == false && ofHecho == false && wonderHecho == false && andHecho == false && g == false && presentHecho == false) {
+				storyHecho = true;
 			}
 
 			// Image 4 fades in at 0.5 per second with no halving, so it takes 2 s.
-			if (alphaOf < 1 && a == false && b == true && c == true && d == false && e == false && f == false && g == false && h == false) {
+			if (alphaOf < 1 && fondoHecho == false && aHecho == true && storyHecho == true && ofHecho == false && wonderHecho == false && andHecho == false && g == false && presentHecho == false) {
 				alphaOf += speedOf * Time.deltaTime;
 				_object[4].color = new Color (_object[4].color.r,_object[4].color.g,_object[4].color.b,alphaOf);
-			} else if (alphaOf >= 1 && a == false && b == true && c == true && d == false && e == false && f == false && g == false && h == false) {
-				d = true;
+			} else if (alphaOf >= 1 && fondoHecho == false && aHecho == true && storyHecho == true && ofHecho == false && wonderHecho == false && andHecho == false && g == false && presentHecho == false) {
+				ofHecho = true;
 			}
 
 			// Image 5 fades in at 2 / 2 = 1 per second, so it takes 1 s.
-			if (alphaWonder < 1 && a == false && b == true && c == true && d == true && e == false && f == false && g == false && h == false) {
+			if (alphaWonder < 1 && fondoHecho == false && aHecho == true && storyHecho == true && ofHecho == true && wonderHecho == false && andHecho == false && g == false && presentHecho == false) {
 				alphaWonder += speedWonder * Time.deltaTime/2;
 				_object[5].color = new Color (_object[5].color.r,_object[5].color.g,_object[5].color.b,alphaWonder);
-			} else if (alphaWonder >= 1 && a == false && b == true && c == true && d == true && e == false && f == false && g == false && h == false) {
-				e = true;
+			} else if (alphaWonder >= 1 && fondoHecho == false && aHecho == true && storyHecho == true && ofHecho == true && wonderHecho == false && andHecho == false && g == false && presentHecho == false) {
+				wonderHecho = true;
 			}
 
 			// Image 6 fades in at 0.12 per second, so it takes about 8.3 s.
-			if (alphaAnd < 1 && a == false && b == true && c == true && d == true && e == true && f == false && g == false && h == false) {
+			if (alphaAnd < 1 && fondoHecho == false && aHecho == true && storyHecho == true && ofHecho == true && wonderHecho == true && andHecho == false && g == false && presentHecho == false) {
 				alphaAnd += speedAnd * Time.deltaTime/2;
 				_object[6].color = new Color (_object[6].color.r,_object[6].color.g,_object[6].color.b,alphaAnd);
-			} else if (alphaAnd >= 1 && a == false && b == true && c == true && d == true && e == true && f == false && g == false && h == false) {
-				f = true;
+			} else if (alphaAnd >= 1 && fondoHecho == false && aHecho == true && storyHecho == true && ofHecho == true && wonderHecho == true && andHecho == false && g == false && presentHecho == false) {
+				andHecho = true;
 			}
 
 			// This runs only after the background has finished. Image 7 fades in at 0.1 per
 			// second, so it takes 10 s.
-			if (alphaSadism < 1 && a == true && b == true && c == true && d == true && e == true && f == true && g == false && h == false) {
+			if (alphaSadism < 1 && fondoHecho == true && aHecho == true && storyHecho == true && ofHecho == true && wonderHecho == true && andHecho == true && g == false && presentHecho == false) {
 				alphaSadism += speedSadism * Time.deltaTime/2;
 				_object[7].color = new Color (_object[7].color.r,_object[7].color.g,_object[7].color.b,alphaSadism);
-			} else if (alphaSadism >= 1 && a == true && b == true && c == true && d == true && e == true && f == true && g == false && h == false) {
+			} else if (alphaSadism >= 1 && fondoHecho == true && aHecho == true && storyHecho == true && ofHecho == true && wonderHecho == true && andHecho == true && g == false && presentHecho == false) {
 				g = true;
 			}
 
 			// This is the last stage. Image 8 fades in at 0.055 per second, so it takes about 18.2
 			// s.
-			if (alphaPresent < 1 && a == true && b == true && c == true && d == true && e == true && f == true && g == true && h == false) {
+			if (alphaPresent < 1 && fondoHecho == true && aHecho == true && storyHecho == true && ofHecho == true && wonderHecho == true && andHecho == true && g == true && presentHecho == false) {
 				alphaPresent += speedPresent * Time.deltaTime/2;
 				_object[8].color = new Color (_object[8].color.r, _object[8].color.g, _object[8].color.b, alphaPresent);
-			} else if (alphaPresent >= 1 && a == true && b == true && c == true && d == true && e == true && f == true && g == true && h == false) {
-				h = true;
+			} else if (alphaPresent >= 1 && fondoHecho == true && aHecho == true && storyHecho == true && ofHecho == true && wonderHecho == true && andHecho == true && g == true && presentHecho == false) {
+				presentHecho = true;
 			}
 
-			// alphaFondo and alphaPresent are not listed here; the a and h flags already imply
-			// they reached 1.
+			// alphaFondo and alphaPresent are not listed here; fondoHecho and presentHecho already
+			// imply they reached 1.
 			if (alphaA >= 1 && alphaStory >= 1 && alphaOf >= 1 && alphaWonder >= 1 && alphaAnd >= 1 && alphaSadism >= 1
-				&& a == true && b == true && c == true && d == true && e == true && f == true && g == true && h == true) {
+				&& fondoHecho == true && aHecho == true && storyHecho == true && ofHecho == true && wonderHecho == true && andHecho == true && g == true && presentHecho == true) {
 				alphaCargada = true;
 			}
 
@@ -264,14 +265,14 @@ public class IntroScript : MonoBehaviour {
 		// The button position is left as it is, so a skip during the slide leaves the button
 		// wherever it was.
 		alphaCargada = true;
-		a = true;
-		b = true;
-		c = true;
-		d = true;
-		e = true;
-		f = true;
+		fondoHecho = true;
+		aHecho = true;
+		storyHecho = true;
+		ofHecho = true;
+		wonderHecho = true;
+		andHecho = true;
 		g = true;
-		h = true;
+		presentHecho = true;
 
 		// This needs a FadeOFF in the scene; FindObjectOfType would otherwise give nothing to set
 		// timeWait on.
