@@ -43,20 +43,20 @@ public class Idiomas : MonoBehaviour
             {
 
                 Image playImg = GameObject.Find("Play").GetComponent<Image>();
-                Image optionsImg = GameObject.Find("Options").GetComponent<Image>(); ;
-                Image historyImg = GameObject.Find("Modo Historia").GetComponent<Image>(); ;
-                Image signImg = GameObject.Find("WAS").GetComponent<Image>(); ;
-                Image playImgCastellano = GameObject.Find("Table3D").GetComponent<Image>();
-                Image quitImgCastellano = GameObject.Find("ARMode").GetComponent<Image>();
-                Image restartImgCastellano = GameObject.Find("MainMenu").GetComponent<Image>();
+                Image optionsImg = GameObject.Find("Options").GetComponent<Image>();
+                Image historyImg = GameObject.Find("Modo Historia").GetComponent<Image>();
+                Image signImg = GameObject.Find("WAS").GetComponent<Image>();
+                Image tableImg = GameObject.Find("Table3D").GetComponent<Image>();
+                Image arImg = GameObject.Find("ARMode").GetComponent<Image>();
+                Image mainImg = GameObject.Find("MainMenu").GetComponent<Image>();
 
                 playImg.sprite = imgs[0];
                 optionsImg.sprite = imgs[1];
                 historyImg.sprite = imgs[2];
                 signImg.sprite = imgs[3];
-                playImgCastellano.sprite = imgs[4];
-                quitImgCastellano.sprite = imgs[5];
-                restartImgCastellano.sprite = imgs[6];
+                tableImg.sprite = imgs[4];
+                arImg.sprite = imgs[5];
+                mainImg.sprite = imgs[6];
             }
 
             Text textSonidos = GameObject.Find("LabelSonidos").GetComponent<Text>();
@@ -73,47 +73,47 @@ public class Idiomas : MonoBehaviour
 
         if (VariablesGlobales.escena == "3DSimpleMode")
         {
-            Image botonB = GameObject.Find("Invocar").GetComponent<Image>();
-            Button botonC = botonB.GetComponent<Button>();
-            Text textoB = botonC.GetComponentInChildren<Text>();
+            Image invocarImg = GameObject.Find("Invocar").GetComponent<Image>();
+            Button invocarBoton = invocarImg.GetComponent<Button>();
+            Text invocarTexto = invocarBoton.GetComponentInChildren<Text>();
 
-            if (botonB != null && castellano.isOn == true)
+            if (invocarImg != null && castellano.isOn == true)
             {
 
-                if (textoB.text == string.Empty)
+                if (invocarTexto.text == string.Empty)
                 {
 
-                    botonB.sprite = imgs[14];
+                    invocarImg.sprite = imgs[14];
 
                 }
                 else
                 {
 
-                    botonB.sprite = imgs[16];
+                    invocarImg.sprite = imgs[16];
 
                 }
             }
         }
         else if (VariablesGlobales.escena == "ARMode")
         {
-            Image botonA = GameObject.Find("Invocar").GetComponent<Image>();
-            Button botonC = botonA.GetComponent<Button>();
-            Text textoA = botonC.GetComponentInChildren<Text>();
+            Image invocarImg = GameObject.Find("Invocar").GetComponent<Image>();
+            Button invocarBoton = invocarImg.GetComponent<Button>();
+            Text invocarTexto = invocarBoton.GetComponentInChildren<Text>();
 
-            if (botonA != null && castellano.isOn == true)
+            if (invocarImg != null && castellano.isOn == true)
             {
 
-                if (textoA.text == string.Empty)
+                if (invocarTexto.text == string.Empty)
                 {
 
-                    botonA.sprite = imgs[14];
+                    invocarImg.sprite = imgs[14];
                     
 
                 }
                 else
                 {
 
-                    botonA.sprite = imgs[16];
+                    invocarImg.sprite = imgs[16];
 
 
                 }
@@ -134,20 +134,20 @@ public class Idiomas : MonoBehaviour
             {
 
                 Image playImg = GameObject.Find("Play").GetComponent<Image>();
-                Image optionsImg = GameObject.Find("Options").GetComponent<Image>(); ;
-                Image historyImg = GameObject.Find("Modo Historia").GetComponent<Image>(); ;
-                Image signImg = GameObject.Find("WAS").GetComponent<Image>(); ;
-                Image playImgCastellano = GameObject.Find("Table3D").GetComponent<Image>();
-                Image quitImgCastellano = GameObject.Find("ARMode").GetComponent<Image>();
-                Image restartImgCastellano = GameObject.Find("MainMenu").GetComponent<Image>();
+                Image optionsImg = GameObject.Find("Options").GetComponent<Image>();
+                Image historyImg = GameObject.Find("Modo Historia").GetComponent<Image>();
+                Image signImg = GameObject.Find("WAS").GetComponent<Image>();
+                Image tableImg = GameObject.Find("Table3D").GetComponent<Image>();
+                Image arImg = GameObject.Find("ARMode").GetComponent<Image>();
+                Image mainImg = GameObject.Find("MainMenu").GetComponent<Image>();
 
                 playImg.sprite = imgs[7];
                 optionsImg.sprite = imgs[8];
                 historyImg.sprite = imgs[9];
                 signImg.sprite = imgs[10];
-                playImgCastellano.sprite = imgs[11];
-                quitImgCastellano.sprite = imgs[12];
-                restartImgCastellano.sprite = imgs[13];
+                tableImg.sprite = imgs[11];
+                arImg.sprite = imgs[12];
+                mainImg.sprite = imgs[13];
 
             }
 
@@ -165,45 +165,45 @@ public class Idiomas : MonoBehaviour
 
         if (VariablesGlobales.escena == "3DSimpleMode")
         {
-            Image botonB = GameObject.Find("Invocar").GetComponent<Image>();
-            Button botonC = botonB.GetComponent<Button>();
-            Text textoB = botonC.GetComponentInChildren<Text>();
+            Image invocarImg = GameObject.Find("Invocar").GetComponent<Image>();
+            Button invocarBoton = invocarImg.GetComponent<Button>();
+            Text invocarTexto = invocarBoton.GetComponentInChildren<Text>();
 
-            if (botonB != null && ingles.isOn == true)
+            if (invocarImg != null && ingles.isOn == true)
             {
-                if (textoB.text == string.Empty)
+                if (invocarTexto.text == string.Empty)
                 {
 
-                    botonB.sprite = imgs[15];
+                    invocarImg.sprite = imgs[15];
 
                 }
                 else
                 {
 
-                    botonB.sprite = imgs[17];
+                    invocarImg.sprite = imgs[17];
 
                 }
             }
         }
         else if (VariablesGlobales.escena == "ARMode")
         {
-            Image botonA = GameObject.Find("Invocar").GetComponent<Image>();
-            Button botonC = botonA.GetComponent<Button>();
-            Text textoA = botonC.GetComponentInChildren<Text>();
+            Image invocarImg = GameObject.Find("Invocar").GetComponent<Image>();
+            Button invocarBoton = invocarImg.GetComponent<Button>();
+            Text invocarTexto = invocarBoton.GetComponentInChildren<Text>();
 
-            if (botonA != null && ingles.isOn == true)
+            if (invocarImg != null && ingles.isOn == true)
             {
 
-                if (textoA.text == string.Empty)
+                if (invocarTexto.text == string.Empty)
                 {
 
-                    botonA.sprite = imgs[15];
+                    invocarImg.sprite = imgs[15];
 
                 }
                 else
                 {
 
-                    botonA.sprite = imgs[17];
+                    invocarImg.sprite = imgs[17];
 
                 }
 
