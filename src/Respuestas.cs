@@ -289,7 +289,7 @@ public class Respuestas : MonoBehaviour
                         // Split cuts at every digit or plus sign. For "1 Si" the pieces are "" and
                         // " Si", and values[1], once trimmed, is "Si".
                         string[] values = rx.Split(auxArray_2[i]);
-                        limpiarRespuesta = values[1].ToString();
+                        limpiarRespuesta = values[1];
                         limpiarRespuesta = limpiarRespuesta.Trim();
                         characterConverted = ConvertToIndexedChar();
                         limpiarRespuesta = limpiarRespuesta.TrimEnd(characterConverted);
@@ -427,11 +427,10 @@ public class Respuestas : MonoBehaviour
                         noWrite = false;
                     }
 
-                    MoverPlanchette buscador_2 = FindObjectOfType<MoverPlanchette>();
                     // Once temp reaches 3.2, every flag, the index and the letters are reset,
                     // query.hacerPregunta is cleared, the label is emptied and the music resumes
                     // if it had stopped.
-                    if (buscador_2.temp >= 3.2f)
+                    if (buscador.temp >= 3.2f)
                     {
                         lanzarRespuesta = false;
                         noSigas = false;
@@ -447,8 +446,7 @@ public class Respuestas : MonoBehaviour
                         letra = ' ';
                         lastLetter = ' ';
                         i = 0;
-                        Text fragmentResponse_2 = GameObject.Find("FragmentResponse").GetComponent<Text>();
-                        fragmentResponse_2.text = string.Empty;
+                        fragmentResponse.text = string.Empty;
 
                         Sounds soundBackground = FindObjectOfType<Sounds>();
                         AudioSource back = GameObject.Find("Background").GetComponent<AudioSource>();
