@@ -60,8 +60,8 @@ public class AudioMenu : MonoBehaviour {
 
 			// The object is looked up by name every frame, so a "Laculo" with a Laculo component
 			// must exist while sonando is true.
-			Laculo a = GameObject.Find ("Laculo").GetComponent<Laculo>();
-			if (a.animarPinchos == false) {
+			Laculo laculo = GameObject.Find ("Laculo").GetComponent<Laculo>();
+			if (laculo.animarPinchos == false) {
 				if (audio.volume > volumen && bajar) {
 					// At 6 per second, one 60 fps frame removes 0.1. Starting from 1, the volume
 					// passes 0.4 in about six frames, and bajar then clears.
@@ -69,7 +69,7 @@ public class AudioMenu : MonoBehaviour {
 				} else if (audio.volume <= volumen && bajar) {
 					bajar = false;
 				}
-			} else if (a.animarPinchos == true) {
+			} else if (laculo.animarPinchos == true) {
 				if (audio.volume < 1 && subir) {
 					audio.volume += veloVolumen * Time.deltaTime;
 				} else if (audio.volume >= 1 && subir) {

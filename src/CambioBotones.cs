@@ -35,21 +35,21 @@ public class CambioBotones : MonoBehaviour {
 			botonAR.spriteState = ss1;
 			botonMain.spriteState = ss2;
 		} else if (VariablesGlobales.idioma == "Inglés") {
-			Button botonTotal2 = GameObject.Find ("Table3D").GetComponent<Button>();
-			Button botonAR2 = GameObject.Find ("ARMode").GetComponent<Button>();
-			Button botonMain2 = GameObject.Find ("MainMenu").GetComponent<Button>();
+			Button botonTotal = GameObject.Find ("Table3D").GetComponent<Button>();
+			Button botonAR = GameObject.Find ("ARMode").GetComponent<Button>();
+			Button botonMain = GameObject.Find ("MainMenu").GetComponent<Button>();
 
-			SpriteState ss3 = new SpriteState();
-			SpriteState ss4 = new SpriteState();
-			SpriteState ss5 = new SpriteState();
+			SpriteState ss = new SpriteState();
+			SpriteState ss1 = new SpriteState();
+			SpriteState ss2 = new SpriteState();
 
-			ss3.pressedSprite = s3d [1];
-			ss4.highlightedSprite = sar [1];
-			ss5.highlightedSprite = smain [1];
+			ss.pressedSprite = s3d [1];
+			ss1.highlightedSprite = sar [1];
+			ss2.highlightedSprite = smain [1];
 
-			botonTotal2.spriteState = ss3;
-			botonAR2.spriteState = ss4;
-			botonMain2.spriteState = ss5;
+			botonTotal.spriteState = ss;
+			botonAR.spriteState = ss1;
+			botonMain.spriteState = ss2;
 		}
 	}
 }

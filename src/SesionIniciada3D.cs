@@ -7,12 +7,12 @@ public class SesionIniciada3D : MonoBehaviour
     public void NuevaSesion()
     {
 
-        MovimientoBotones notClosed = GameObject.Find("Botones").GetComponent<MovimientoBotones>();
+        MovimientoBotones botones = GameObject.Find("Botones").GetComponent<MovimientoBotones>();
 
-        SonidoPulsar movimientoPausa = gameObject.GetComponent<SonidoPulsar>();
+        SonidoPulsar sonido = gameObject.GetComponent<SonidoPulsar>();
 
-        movimientoPausa.Pulsamos();
-        notClosed.MovimientoOpciones();
+        sonido.Pulsamos();
+        botones.MovimientoOpciones();
 
     }
 

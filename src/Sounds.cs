@@ -86,15 +86,15 @@ public class Sounds : MonoBehaviour {
         #region Background
         if (VariablesGlobales.opciones)
         {
-            Slider playing = GameObject.Find("VolumenBackground").GetComponent<Slider>();
+            Slider volumenBackground = GameObject.Find("VolumenBackground").GetComponent<Slider>();
             // The cap applies only once, on the first options frame whose slider value is above
             // 0.04; after that the volume follows the slider freely.
-            if (playing.value > maxValue && !ajustar)
+            if (volumenBackground.value > maxValue && !ajustar)
             {
-                playing.value = maxValue;
+                volumenBackground.value = maxValue;
                 ajustar = true;
             }
-            auSrc.volume = playing.value;
+            auSrc.volume = volumenBackground.value;
         }
         #endregion
 
